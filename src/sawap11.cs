@@ -737,3 +737,114 @@ public class BerendezesUj
         }
     }
 }
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nmhh.hu/adatkapu/sawap_xml/1.11")]
+public enum FoldteruletMinositese
+{
+    belterulet,
+
+    kulterulet,
+
+    zartkert,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nmhh.hu/adatkapu/sawap_xml/1.11")]
+public enum KiepitesHelye
+{
+    belteren,
+
+    kulteren,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nmhh.hu/adatkapu/sawap_xml/1.11")]
+public enum TelepitesiOsztaly
+{
+    E2,
+
+    E10,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nmhh.hu/adatkapu/sawap_xml/1.11")]
+public enum BerendezesTechnologia
+{
+    [System.Xml.Serialization.XmlEnumAttribute("4G")]
+    Item4G,
+
+    [System.Xml.Serialization.XmlEnumAttribute("5G")]
+    Item5G,
+
+    [System.Xml.Serialization.XmlEnumAttribute("6G")]
+    Item6G,
+
+    WIFI,
+
+    WIMAX,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nmhh.hu/adatkapu/sawap_xml/1.11")]
+public enum BerendezesFrekvenciasav
+{
+    [System.Xml.Serialization.XmlEnumAttribute("450MHz")]
+    Item450MHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("700MHz")]
+    Item700MHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("800MHz")]
+    Item800MHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("900MHz")]
+    Item900MHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("1.8GHz")]
+    Item18GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("2.1GHz")]
+    Item21GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("2.4GHz")]
+    Item24GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("2.6GHz")]
+    Item26GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("3.5GHz")]
+    Item35GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("3.6GHz")]
+    Item36GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("5GHz")]
+    Item5GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("6GHz")]
+    Item6GHz,
+
+    [System.Xml.Serialization.XmlEnumAttribute("6GHz+")]
+    Item6GHz1,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nmhh.hu/adatkapu/sawap_xml/1.11", IncludeInSchema=false)]
+public enum ItemsChoiceType
+{
+    [System.Xml.Serialization.XmlEnumAttribute("feltetelek-leirasa")]
+    feltetelekleirasa,
+
+    [System.Xml.Serialization.XmlEnumAttribute("telepites-megfelel-a")]
+    telepitesmegfelela,
+
+    [System.Xml.Serialization.XmlEnumAttribute("telepites-megfelel-b")]
+    telepitesmegfelelb,
+}
