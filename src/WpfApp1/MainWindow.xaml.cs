@@ -91,6 +91,8 @@ namespace WpfApp1
             FrekvenciaSavLista.Add(new EnumListItem { DisplayValue = "5 GHz", Value = BerendezesFrekvenciasav.Item5GHz });
             FrekvenciaSavLista.Add(new EnumListItem { DisplayValue = "6 GHz", Value = BerendezesFrekvenciasav.Item6GHz });
             FrekvenciaSavLista.Add(new EnumListItem { DisplayValue = "6 GHz+", Value = BerendezesFrekvenciasav.Item6GHz1 });
+            RaisePropertyChanged("TechnologiaLista");
+            RaisePropertyChanged("FrekvenciaSavLista");
 
             DataContext = CreateNew();
 
@@ -215,6 +217,7 @@ namespace WpfApp1
                 }
             }
             DataContext = CreateNew();
+            ValidateFullObject();
             UpdateXML();
             lastIsOpened = false;
             CurrentFilename = "";
