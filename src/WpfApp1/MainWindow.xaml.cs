@@ -543,7 +543,6 @@ namespace WpfApp1
                         if (ber.ItemsElementName.Length == 1) { rbMegfelelA.IsChecked = true; }
                         if (ber.ItemsElementName.Length == 2)
                         {
-                            rbMegfelelB.IsChecked = true;
                             if (ber.Items != null && ber.Items.Length == 2)
                             {
                                 tbFeltetelLeiras.Visibility = Visibility.Visible;
@@ -553,6 +552,7 @@ namespace WpfApp1
                             {
                                 tbFeltetelLeiras.Visibility = Visibility.Collapsed;
                             }
+                            rbMegfelelB.IsChecked = true;
                         }
                     }
                     UpdateTechUI(ber.technologia);
