@@ -87,7 +87,7 @@ public class sawapadatszolgaltatas
         List<string>? torlendo_total = null;
         if(this.ujberendezesek is not null)
         {
-            uj_total = this.ujberendezesek.Select(b => b.azonosito?.ToLower()).ToList();
+            uj_total = this.ujberendezesek.Select(b => b.azonosito?.ToLower()).Where(a => !string.IsNullOrEmpty(a)).ToList();
             var duplicate_identifier_uj = uj_total.Distinct();
             if (uj_total!.Count() != duplicate_identifier_uj.Count())
             {
@@ -99,7 +99,7 @@ public class sawapadatszolgaltatas
 
         if (this.torlendoberendezesek is not null)
         {
-            torlendo_total = this.torlendoberendezesek.Select(b => b.azonosito?.ToLower()).ToList();
+            torlendo_total = this.torlendoberendezesek.Select(b => b.azonosito?.ToLower()).Where(a => !string.IsNullOrEmpty(a)).ToList();
             var duplicate_identifier_torles = torlendo_total.Distinct();
             if (torlendo_total!.Count() != duplicate_identifier_torles.Count())
             {

@@ -132,6 +132,8 @@ namespace WpfApp1
             }
             catch (Exception ex) 
             {
+                if (ex.GetType() != typeof(Exception))
+                    MessageBox.Show(ex.GetBaseException().Message + "\r\nAz XSD lap ellenőrzése ki lesz kapcsolva.", "XSD állomány", MessageBoxButton.OK, MessageBoxImage.Warning);
                 ValidtionBlocked = true;
                 HasErrorLabel.Visibility = Visibility.Collapsed;
                 NoErrorLabel.Visibility = Visibility.Collapsed;
@@ -212,7 +214,7 @@ namespace WpfApp1
                     case MessageBoxResult.None: return;
                     case MessageBoxResult.OK: return;
                     case MessageBoxResult.Cancel: return;
-                    case MessageBoxResult.Yes: Button_menu_save_Click(null, null); break;
+                    case MessageBoxResult.Yes: Button_menu_save_Click(null, null); if (HasChanges()) return; break;
                     case MessageBoxResult.No: break;
                 }
             }
@@ -233,7 +235,7 @@ namespace WpfApp1
                     case MessageBoxResult.None: return;
                     case MessageBoxResult.OK: return;
                     case MessageBoxResult.Cancel: return;
-                    case MessageBoxResult.Yes: Button_menu_save_Click(null, null); break;
+                    case MessageBoxResult.Yes: Button_menu_save_Click(null, null); if (HasChanges()) return; break;
                     case MessageBoxResult.No: break;
                 }
             }
@@ -273,7 +275,7 @@ namespace WpfApp1
                         DataContext = page;
 
                         ValidateFullObject();
-                        UpdateXML();
+                        Context_PropertyChanged(null, null);
                         LastOpenedXml = Serialize();
                         lastIsOpened = true;
                         CurrentFilename = openFileDialog.FileName;
@@ -296,12 +298,12 @@ namespace WpfApp1
                     e.PropertyName == "azonosito")
                 {
                     ValidateFullObject();
-                    hasObjectError = false;
-                    CustomValidate();
                 }
             }
             if (DataContext != null)
             {
+                hasObjectError = false;
+                CustomValidate();
                 int? uj = (DataContext as sawapadatszolgaltatas).ujberendezesek?.Length;
                 int? torlendo = (DataContext as sawapadatszolgaltatas).torlendoberendezesek?.Length;
                 int sum = 0;
@@ -361,11 +363,19 @@ namespace WpfApp1
             else sfd.FileName = DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_sawap.xml";
             if (sfd.ShowDialog() == true)
             {
-                string xml = Serialize();
-                File.WriteAllText(sfd.FileName, xml, Encoding.UTF8);
-                lastIsOpened = true;
-                LastOpenedXml = xml;
-                CurrentFilename = Path.GetFileName( sfd.FileName);
+                try
+                {
+                    string xml = Serialize();
+                    if (xml == "") throw new InvalidOperationException("Az adatokból nem készíthető XML.");
+                    File.WriteAllText(sfd.FileName, xml, Encoding.UTF8);
+                    lastIsOpened = true;
+                    LastOpenedXml = xml;
+                    CurrentFilename = Path.GetFileName( sfd.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.GetBaseException().Message);
+                }
             }
         }
 
@@ -503,6 +513,9 @@ namespace WpfApp1
             }
             catch (Exception ex)
             {
+                HasError = true;
+                xml_errors.Text = ex.GetBaseException().Message;
+                xml_errors.Foreground = color_red;
             }
         }
 
@@ -528,6 +541,7 @@ namespace WpfApp1
 
         private void listView_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
+            bool blocked = ValidtionBlocked;
             ValidtionBlocked = true;
             try
             {
@@ -562,7 +576,7 @@ namespace WpfApp1
             catch (Exception)
             {
             }
-            ValidtionBlocked = false;
+            ValidtionBlocked = blocked;
             UpdateXML();
             UjBerendezesEditor.IsEnabled = listView.SelectedItem != null;
             UjBerendezesCimEditor.IsEnabled = listView.SelectedItem != null;
@@ -881,6 +895,7 @@ namespace WpfApp1
                         return;
                     case MessageBoxResult.Yes:
                         Button_menu_save_Click(null, null);
+                        e.Cancel = HasChanges();
                         break;
                     case MessageBoxResult.No:
                         break;
