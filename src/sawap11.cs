@@ -13,8 +13,8 @@ public class sawapObject : System.ComponentModel.IDataErrorInfo
             List<ValidationResult> results = new List<ValidationResult>();
             object? value = this.GetType().GetProperty(columnName).GetValue(this);
             ValidationContext vc = new ValidationContext(this) { MemberName = columnName };
-            var mustBeValid = Validator.TryValidateProperty(value, vc, results);
-            if (mustBeValid) return null;
+            var isValid = Validator.TryValidateProperty(value, vc, results);
+            if (isValid) return null;
             return results.First().ErrorMessage;
         }
     }
@@ -88,8 +88,8 @@ public class sawapadatszolgaltatas
         if(this.ujberendezesek is not null)
         {
             uj_total = this.ujberendezesek.Select(b => b.azonosito?.ToLower()).Where(a => !string.IsNullOrEmpty(a)).ToList();
-            var duplicate_identifier_uj = uj_total.Distinct();
-            if (uj_total!.Count() != duplicate_identifier_uj.Count())
+            var distinct_identifier_uj = uj_total.Distinct();
+            if (uj_total!.Count() != distinct_identifier_uj.Count())
             {
                 
                 errors.Add(new ValidationResult("Az azonosítóknak egyedinek kell lennük!",
@@ -100,8 +100,8 @@ public class sawapadatszolgaltatas
         if (this.torlendoberendezesek is not null)
         {
             torlendo_total = this.torlendoberendezesek.Select(b => b.azonosito?.ToLower()).Where(a => !string.IsNullOrEmpty(a)).ToList();
-            var duplicate_identifier_torles = torlendo_total.Distinct();
-            if (torlendo_total!.Count() != duplicate_identifier_torles.Count())
+            var distinct_identifier_torles = torlendo_total.Distinct();
+            if (torlendo_total!.Count() != distinct_identifier_torles.Count())
             {
                 
                 errors.Add(new ValidationResult("Az azonosítóknak egyedinek kell lennük!",

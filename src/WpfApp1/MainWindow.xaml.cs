@@ -25,7 +25,7 @@ namespace WpfApp1
 
         public List<EnumListItem> KiepitesHelyeLista { get; set; }
 
-        public List<EnumListItem> TelepitesiOsztaly { get; set; }
+        public List<EnumListItem> TelepitesiOsztalyLista { get; set; }
 
         public System.Collections.ObjectModel.ObservableCollection<EnumListItem> TechnologiaLista { get; set; }
 
@@ -33,9 +33,8 @@ namespace WpfApp1
 
         public void SetDisplayMode()
         {
-            var height = SystemParameters.WorkArea.Width;
-            var width = SystemParameters.WorkArea.Height;
-            if (width <= Height) WindowState = WindowState.Maximized;
+            var workAreaHeight = SystemParameters.WorkArea.Height;
+            if (workAreaHeight <= Height) WindowState = WindowState.Maximized;
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
         }
 
@@ -65,10 +64,10 @@ namespace WpfApp1
             KiepitesHelyeLista.Add(new EnumListItem { DisplayValue = "Kültéren", Value = "kulteren" });
             lvKiepites.ItemsSource = KiepitesHelyeLista;
 
-            TelepitesiOsztaly = new List<EnumListItem>();
-            TelepitesiOsztaly.Add(new EnumListItem { DisplayValue = "E2", Value = "E2" });
-            TelepitesiOsztaly.Add(new EnumListItem { DisplayValue = "E10", Value = "E10" });
-            lvTelepitesiOsztaly.ItemsSource = TelepitesiOsztaly;
+            TelepitesiOsztalyLista = new List<EnumListItem>();
+            TelepitesiOsztalyLista.Add(new EnumListItem { DisplayValue = "E2", Value = "E2" });
+            TelepitesiOsztalyLista.Add(new EnumListItem { DisplayValue = "E10", Value = "E10" });
+            lvTelepitesiOsztaly.ItemsSource = TelepitesiOsztalyLista;
 
             TechnologiaLista = new System.Collections.ObjectModel.ObservableCollection<EnumListItem>();
             TechnologiaLista.Add(new EnumListItem { DisplayValue = "4G", Value = BerendezesTechnologia.Item4G });
@@ -134,7 +133,7 @@ namespace WpfApp1
             {
                 if (ex.GetType() != typeof(Exception))
                     MessageBox.Show(ex.GetBaseException().Message + "\r\nAz XSD lap ellenőrzése ki lesz kapcsolva.", "XSD állomány", MessageBoxButton.OK, MessageBoxImage.Warning);
-                ValidtionBlocked = true;
+                ValidationBlocked = true;
                 HasErrorLabel.Visibility = Visibility.Collapsed;
                 NoErrorLabel.Visibility = Visibility.Collapsed;
             }
@@ -381,14 +380,14 @@ namespace WpfApp1
 
         public sawapadatszolgaltatas CreateNew()
         {
-            sawapadatszolgaltatas datascript = new sawapadatszolgaltatas();
-            datascript.uzemelteto = new Uzemelteto();
-            datascript.uzemelteto.PropertyChanged += Context_PropertyChanged;
-            datascript.PropertyChanged += Context_PropertyChanged;
+            sawapadatszolgaltatas data = new sawapadatszolgaltatas();
+            data.uzemelteto = new Uzemelteto();
+            data.uzemelteto.PropertyChanged += Context_PropertyChanged;
+            data.PropertyChanged += Context_PropertyChanged;
             lvFoltder.SelectedItem = null;
             lvKiepites.SelectedItem = null;
             lvTelepitesiOsztaly.SelectedItem = null;
-            return datascript;
+            return data;
         }
 
         /// <summary>
@@ -473,11 +472,11 @@ namespace WpfApp1
             }
         }
 
-        public bool ValidtionBlocked { get; set; }
+        public bool ValidationBlocked { get; set; }
 
         private void ValidateXML(string str)
         {
-            if (ValidtionBlocked) return;
+            if (ValidationBlocked) return;
             try
             {
                 bool hasError = false;
@@ -539,10 +538,10 @@ namespace WpfApp1
             return new System.IO.MemoryStream(UTF8Encoding.UTF8.GetBytes(s));
         }
 
-        private void listView_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
+        private void listView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            bool blocked = ValidtionBlocked;
-            ValidtionBlocked = true;
+            bool blocked = ValidationBlocked;
+            ValidationBlocked = true;
             try
             {
                 if (listView.SelectedItem != null)
@@ -551,7 +550,7 @@ namespace WpfApp1
 
                     lvFoltder.SelectedItem = FoldteruletLista.SingleOrDefault(i => i.Value.ToString() == ber.foldterulet.ToString());
                     lvKiepites.SelectedItem = KiepitesHelyeLista.SingleOrDefault(i => i.Value.ToString() == ber.kiepiteshelye.ToString());
-                    lvTelepitesiOsztaly.SelectedItem = TelepitesiOsztaly.SingleOrDefault(i => i.Value.ToString() == ber.telepitesiosztaly.ToString());
+                    lvTelepitesiOsztaly.SelectedItem = TelepitesiOsztalyLista.SingleOrDefault(i => i.Value.ToString() == ber.telepitesiosztaly.ToString());
                     if (ber.ItemsElementName != null)
                     {
                         if (ber.ItemsElementName.Length == 1) { rbMegfelelA.IsChecked = true; }
@@ -576,7 +575,7 @@ namespace WpfApp1
             catch (Exception)
             {
             }
-            ValidtionBlocked = blocked;
+            ValidationBlocked = blocked;
             UpdateXML();
             UjBerendezesEditor.IsEnabled = listView.SelectedItem != null;
             UjBerendezesCimEditor.IsEnabled = listView.SelectedItem != null;
@@ -843,7 +842,7 @@ namespace WpfApp1
             ((sawapadatszolgaltatas)DataContext).torlendoberendezesek = temp.ToArray();
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void Button_Click_TorlendoBerendezesRemove(object sender, RoutedEventArgs e)
         {
             try
             {
