@@ -89,7 +89,7 @@ public class sawapadatszolgaltatas
         {
             uj_total = this.ujberendezesek.Select(b => b.azonosito?.ToLower()).Where(a => !string.IsNullOrEmpty(a)).ToList();
             var distinct_identifier_uj = uj_total.Distinct();
-            if (uj_total!.Count() != distinct_identifier_uj.Count())
+            if (uj_total.Count() != distinct_identifier_uj.Count())
             {
                 
                 errors.Add(new ValidationResult("Az azonosítóknak egyedinek kell lennük!",
@@ -101,7 +101,7 @@ public class sawapadatszolgaltatas
         {
             torlendo_total = this.torlendoberendezesek.Select(b => b.azonosito?.ToLower()).Where(a => !string.IsNullOrEmpty(a)).ToList();
             var distinct_identifier_torles = torlendo_total.Distinct();
-            if (torlendo_total!.Count() != distinct_identifier_torles.Count())
+            if (torlendo_total.Count() != distinct_identifier_torles.Count())
             {
                 
                 errors.Add(new ValidationResult("Az azonosítóknak egyedinek kell lennük!",

@@ -245,7 +245,6 @@ namespace WpfApp1
             {
                 try
                 {
-                    XmlSerializer ser = new XmlSerializer(typeof(sawapadatszolgaltatas));
                     using (StreamReader sr = new StreamReader(openFileDialog.FileName, true))
                     {
                         TechnologiaLista_CollectionChanged(null, null);
@@ -414,7 +413,7 @@ namespace WpfApp1
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return str;
@@ -424,7 +423,6 @@ namespace WpfApp1
         {
             var data = (sawapadatszolgaltatas)DataContext;
             ValidationContext context = new ValidationContext(data);
-            List<System.ComponentModel.DataAnnotations.ValidationResult> results = new List<System.ComponentModel.DataAnnotations.ValidationResult>();
 
             if (data.ujberendezesek != null)
             {
@@ -433,16 +431,13 @@ namespace WpfApp1
                     if (ber.Validate(context).Count() > 0) { hasObjectError = true; return; }
                 }
             }
-
-            return;
         }
 
         private sawapadatszolgaltatas Deserialize(string xml)
         {
             XmlSerializer s = new XmlSerializer(typeof(sawapadatszolgaltatas));
             StringReader stringReader = new StringReader(xml);
-            var result = (sawapadatszolgaltatas)s.Deserialize(stringReader);
-            return result;
+            return (sawapadatszolgaltatas)s.Deserialize(stringReader);
         }
 
         private void UpdateXML()
@@ -480,8 +475,6 @@ namespace WpfApp1
             try
             {
                 bool hasError = false;
-
-                string xml = Serialize();
 
                 XmlDocument doc = new XmlDocument();
                 doc.Schemas.Add(_setting.Schemas);
@@ -639,7 +632,7 @@ namespace WpfApp1
                 {
                     results.Add((BerendezesFrekvenciasav)item.Value);
                 }
-                ((BerendezesUj)listView.SelectedItem).frekvencia = results?.ToArray();
+                ((BerendezesUj)listView.SelectedItem).frekvencia = results.ToArray();
                 UpdateXML();
             }
             catch (Exception)
@@ -839,7 +832,7 @@ namespace WpfApp1
             };
             item.PropertyChanged += Context_PropertyChanged;
             temp.Add(item);
-            ((sawapadatszolgaltatas)DataContext).torlendoberendezesek = temp.ToArray();
+            data.torlendoberendezesek = temp.ToArray();
         }
 
         private void Button_Click_TorlendoBerendezesRemove(object sender, RoutedEventArgs e)
