@@ -24,7 +24,7 @@ namespace WpfApp1
 
                     break;
                 case TelepitesiOsztaly.E10:
-                    // Boundary example: an eirp of 2.0 fails under E10 but passes under E2.
+                    // An eirp of 2.0 fails under E10 but passes under E2.
                     if (instance.eirp <= 2.0)
                     {
                         return new ValidationResult("E10 telepítési osztály esetében az EIPR 2.001 és 10.000 között lehet!",
